@@ -1,0 +1,106 @@
+using UnityEngine;
+[System.Serializable]
+public class FPSMouseLook : MonoBehaviour{
+
+	public RotationAxes axes = RotationAxes.MouseXAndY;
+
+	public float sensitivityX = 2F;
+	public float sensitivityY = 2F;
+
+	private float minimumX = -360F;
+	private float maximumX = 360F;
+
+	public float minimumY = -80F;
+	public float maximumY = 80F;
+
+	private float rotationY = 0F;
+	
+	[HideInInspector]
+	public float currentSensitivity;
+	public float rotationSpeed = 10.0f;
+	
+	public float lerpSpeed = 1.0f;
+	Vector3 speed=new Vector3();
+	Vector3 avgSpeed=new Vector3();
+	bool dragging=false;
+	Vector3 targetSpeedX = new Vector3();
+	
+	float fingerDownTime=0.0f;
+	
+	public int tapCount;
+	public float tapTimeWindow;	//time since last tap
+	public Rect touchZoneMouse;
+		
+	public bool touchPad;
+	public int lastFingerId=-1;//finger index to skip dragging with other fingers
+	public float tapTimeDelta=0.3f;//how much time space there is between taps to count as a double tap
+	
+	public bool Fire_Btn = false;
+	public bool Fire_Btn_down = false;
+	public Vector2 touch_Pos;	
+	
+	public void  Awake(){
+		int design_Screen_Width = 1280;
+		int design_Screen_Height = 800;
+		// Integer division, so each component is 0 on screens smaller than 1280x800 and 1 at up to
+		// twice that; the result is never used.
+		Vector2 my_screen = new Vector2(Screen.width/design_Screen_Width,Screen.height/design_Screen_Height);
+		
+		touchZoneMouse = new Rect(0,0,Screen.width, Screen.height);
+	}	
+	void Update(){
+		MouseLook();
+	}
+	public void MouseLook (){
+		int i = 0;
+		int ii = Input.touchCount;
+		while (i<ii){
+			Touch touch = Input.GetTouch(i);
+			bool canTouch = false;
+			Vector2 touchPos = touch.position;
+			//flip
+			touchPos.y = Screen.height-touchPos.y;
+			if(touchZoneMouse.Contains(touchPos))
+				canTouch = true;	
+			// A different finger in the zone takes over here, so the newest finger steals the
+			// look.
+			if(canTouch && (lastFingerId == -1 || lastFingerId!=touch.fingerId)){
+				lastFingerId= touch.fingerId;
+			// tapTimeWindow is never counted down in this class, so once set it stays positive and
+			// every later take-over just adds to tapCount.
+			if(tapTimeWindow > 0){
+				tapCount++;
+			}else{
+				tapCount = 1;
+				tapTimeWindow = tapTimeDelta ;
+			}
+			if(touch.phase == TouchPhase.Began)Fire_Btn_down = true;			} else Fire_Btn_down = false;
+				// Only the owning finger rotates; when it ends or is cancelled, lastFingerId goes
+				// back to -1 so any finger can claim next.
+				if(lastFingerId == touch.fingerId){					// rotate if only it's the right finger		
+							if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled){
+								Fire_Btn = false;
+								Fire_Btn_down = false;
+								lastFingerId = -1;
+							}else Fire_Btn = true;
+				if (axes == RotationAxes.MouseX){
+					transform.Rotate(0, touch.deltaPosition.x *sensitivityX, 0);
+						speed= new Vector3(0,touch.deltaPosition.x ,0);
+						avgSpeed = Vector3.Lerp(avgSpeed,speed, Time.deltaTime *5);
+						dragging = true;
+				}else{
+					rotationY += touch.deltaPosition.y * sensitivityY;
+					// Pitch is kept within minimumY..maximumY, -80..80 by default, and applied
+					// negated so upward drag looks up.
+					rotationY = Mathf.Clamp (rotationY, minimumY, maximumY);
+						
+					transform.localEulerAngles = new Vector3(-rotationY,transform.localEulerAngles.y, 0);
+						speed= new Vector3(touch.deltaPosition.y,0,0);
+						avgSpeed = Vector3.Lerp(avgSpeed,speed, Time.deltaTime *5);
+						dragging = true;
+				}	
+				}
+			i++;
+		}
+	}
+}
