@@ -4,7 +4,7 @@ public class analytics_telterel : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	
+		telterel_screen();
 	}
 	
 	// Update is called once per frame

@@ -54,6 +54,7 @@ public class FPSMouseLook : MonoBehaviour{
 	public void MouseLook (){
 		int i = 0;
 		int ii = Input.touchCount;
+		tapTimeWindow -= Time.deltaTime;
 		while (i<ii){
 			Touch touch = Input.GetTouch(i);
 			bool canTouch = false;
@@ -66,8 +67,6 @@ public class FPSMouseLook : MonoBehaviour{
 			// look.
 			if(canTouch && (lastFingerId == -1 || lastFingerId!=touch.fingerId)){
 				lastFingerId= touch.fingerId;
-			// tapTimeWindow is never counted down in this class, so once set it stays positive and
-			// every later take-over just adds to tapCount.
 			if(tapTimeWindow > 0){
 				tapCount++;
 			}else{

@@ -20,9 +20,9 @@ public GameObject second_cam;
 	
 	public void MoveAndRotateCamera()
 	{
-	// Tweens to the current position and angles, so the camera mostly holds still for those 2 s.
-	iTween.MoveTo(gameObject, gameObject.transform.position, 2);
-	iTween.RotateTo(gameObject, gameObject.transform.eulerAngles, 2);
+	// Tweens to second_cam's position and angles, so the hand-over at 6 s is seamless.
+	iTween.MoveTo(gameObject, second_cam.transform.position, 2);
+	iTween.RotateTo(gameObject, second_cam.transform.eulerAngles, 2);
 	
 	}
 	
@@ -30,6 +30,7 @@ public GameObject second_cam;
 	{
 		gameObject.SetActive(false);
 		second_cam.SetActive(true);
+		VehicleParent.shuru_karo = true;
 	
 	}
 	// Update is called once per frame

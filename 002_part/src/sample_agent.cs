@@ -32,7 +32,7 @@ public class sample_agent : MonoBehaviour{
 		agent = GetComponent("NavMeshAgent") as NavMeshAgent;
 	}
 	
-	 public virtual IEnumerator StunBriefly(){
+	 public virtual IEnumerator jerk(){
 		hurt = true;
 		agent.enabled = false;
 		agent.acceleration = 0;
