@@ -40,7 +40,7 @@ public class VehicleParent : MonoBehaviour{
 		GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, new Vector3 (Screen.width / 1280f, Screen.height / 800f, 1));
 		GUI.Label(new Rect(20, 20, 300, 60), "LAP " + lap, hud);
 		GUI.Label(new Rect(20, 80, 300, 60), "POSITION " + pos, hud);
-		GUI.Label(new Rect(20, 140, 300, 60), "POWER " + power, hud);
+		GUI.Label(new Rect(20, 140, 300, 60), "POWER " + power.ToString("0.##"), hud);
 		if(haar)
 			GUI.Label(new Rect(0, 350, 1280, 100), "YOU LOSE", hud);
 	}
