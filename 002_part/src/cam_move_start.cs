@@ -20,7 +20,7 @@ public GameObject second_cam;
 	
 	public void MoveAndRotateCamera()
 	{
-	// Tweens to second_cam's position and angles, so the hand-over at 6 s is seamless.
+	// Tweens to second_cam's position and angles, so the camera ends on its view as it hands over at 6 s.
 	iTween.MoveTo(gameObject, second_cam.transform.position, 2);
 	iTween.RotateTo(gameObject, second_cam.transform.eulerAngles, 2);
 	

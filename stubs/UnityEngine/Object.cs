@@ -98,8 +98,6 @@ namespace UnityEngine
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 		public AudioSource audio { get { return gameObject.GetComponent<AudioSource>(); } }
 
-		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-
 		public Component GetComponent(string type)
 		{
 			foreach (Component c in gameObject.components)
@@ -107,9 +105,6 @@ namespace UnityEngine
 					return c;
 			return null;
 		}
-
-		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
 
 		internal virtual Component Copy(GameObject owner)
 		{
