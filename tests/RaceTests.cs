@@ -184,7 +184,7 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void PlayerHudShowsPowerLapsAndPlace()
+	public void PlayerHudShowsPowerAndLaps()
 	{
 		Game.Load(1);
 		Engine.Frame();
