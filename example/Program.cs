@@ -57,7 +57,8 @@ public static class Program
 				Engine.Frame();
 				break;
 			case "touch":
-				Engine.touches.Add(new Touch { fingerId = int.Parse(w[1]), phase = (TouchPhase)Enum.Parse(typeof(TouchPhase), w[2]), position = new Vector2(F(w[3]), F(w[4])), deltaPosition = new Vector2(F(w[5]), F(w[6])) });
+				for (int i = 1; i + 5 < w.Count; i += 6)
+					Engine.touches.Add(new Touch { fingerId = int.Parse(w[i]), phase = (TouchPhase)Enum.Parse(typeof(TouchPhase), w[i + 1]), position = new Vector2(F(w[i + 2]), F(w[i + 3])), deltaPosition = new Vector2(F(w[i + 4]), F(w[i + 5])) });
 				Engine.Frame();
 				break;
 			case "pad":

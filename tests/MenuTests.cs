@@ -43,6 +43,13 @@ public class MenuTests
 		Game.Run("wait 3");
 		Assert.Equal(1, ads.interstitials);
 		Assert.Equal(2, Analytics.hits.FindAll(h => h == "event Play_btn xxx").Count);
+
+		// A scene with no Ads object still reaches mode select.
+		Game.Load(0);
+		Game.Find("Ads").SetActive(false);
+		Game.Find("Main Camera").GetComponent<MainMenu>().AdsObject = null;
+		Game.Run("click 500 600", "wait 3");
+		Assert.True(Game.Shows("button mode_dr (80,220 343x379)"));
 	}
 
 	[Fact]
@@ -104,6 +111,10 @@ public class MenuTests
 		Assert.False(Game.Shows("button NextCarButtonStyle (1143,339 117x123)"));
 		Game.Run("click 50 400", "wait 1");
 		Assert.Equal("(6.5, 0.8, -3.6)", Camera().position.ToString());
+		// Back and a mode again show the first car, and the arrows go on from it.
+		Game.Run("click 100 700", "click 100 300", "wait 1", "click 1200 400", "wait 1");
+		Assert.Equal("(-0.25, 0.8, -1.1)", Camera().position.ToString());
+		Assert.False(Game.Find("CarAudio2").GetComponent<AudioSource>().mute);
 		Game.Run("click 600 650");
 		Assert.True(Game.Shows("texture selected"));
 		Game.Run("click 1100 700");

@@ -200,7 +200,7 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void PositionCountsFrontsAndWrapsPastFiveLessTheCrashed()
+	public void PositionCountsFrontsAndWrapsPastFiveSkippingTheCrashed()
 	{
 		Game.Load(1);
 		Engine.Frame();
@@ -210,8 +210,13 @@ public class RaceTests
 		for (int i = 0; i < 3; i++)
 			Game.Run("trigger position \"mastang(Clone)/frontcol\"");
 		Assert.True(Game.Shows("label POSITION 5"));
-		Game.Run("send suv crashh", "trigger position \"mastang(Clone)/frontcol\"");
-		Assert.True(Game.Shows("label POSITION 1"));
+		for (int i = 0; i < 5; i++)
+			Game.Run("trigger position \"mastang(Clone)/frontcol\"");
+		Assert.True(Game.Shows("label POSITION 5"));
+		Game.Run("send suv crashh");
+		for (int i = 0; i < 4; i++)
+			Game.Run("trigger position \"mastang(Clone)/frontcol\"");
+		Assert.True(Game.Shows("label POSITION 4"));
 		Game.Run("trigger position \"mastang(Clone)/frontcol\"");
 		Assert.True(Game.Shows("label POSITION 1"));
 	}
@@ -253,6 +258,10 @@ public class RaceTests
 		Assert.Equal(2, look.lastFingerId);
 		Assert.Equal(2, look.tapCount);
 		Assert.Equal(300, look.transform.eulerAngles.x);
+		Game.Run("touch 1 Moved 300 400 0 20 2 Moved 900 400 0 -5");
+		Assert.Equal(2, look.lastFingerId);
+		Assert.Equal(2, look.tapCount);
+		Assert.Equal(310, look.transform.eulerAngles.x);
 		Game.Run("touch 2 Ended 900 400 0 0");
 		Assert.False(look.Fire_Btn);
 		Game.Run("wait 0.3", "touch 3 Began 900 400 0 0");
@@ -260,6 +269,6 @@ public class RaceTests
 		look.axes = RotationAxes.MouseX;
 		Game.Run("touch 3 Moved 900 400 10 90");
 		Assert.Equal(20, look.transform.eulerAngles.y);
-		Assert.Equal(300, look.transform.eulerAngles.x);
+		Assert.Equal(310, look.transform.eulerAngles.x);
 	}
 }

@@ -63,9 +63,9 @@ public class FPSMouseLook : MonoBehaviour{
 			touchPos.y = Screen.height-touchPos.y;
 			if(touchZoneMouse.Contains(touchPos))
 				canTouch = true;	
-			// A different finger in the zone takes over here, so the newest finger steals the
-			// look.
-			if(canTouch && (lastFingerId == -1 || lastFingerId!=touch.fingerId)){
+			// A different finger in the zone takes over here as it begins, so the newest finger
+			// steals the look and fingers already down are skipped.
+			if(canTouch && (lastFingerId == -1 || (lastFingerId!=touch.fingerId && touch.phase == TouchPhase.Began))){
 				lastFingerId= touch.fingerId;
 			if(tapTimeWindow > 0){
 				tapCount++;

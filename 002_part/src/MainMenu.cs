@@ -267,7 +267,8 @@ public class MainMenu : MonoBehaviour{
 	//1ST
 	 public virtual void MoveToSlot1 (){
 		// Slots 1 to 3 face forward, 4 and 5 face back at 180 degrees; each tween takes one
-		// second.
+		// second. A mode button comes here too, so the shown car is the first again.
+		car_num=0;
 		iTween.MoveTo(this.gameObject, new Vector3(6.5f,0.8f,-1.1f), 1);
 		iTween.RotateTo(this.gameObject, new Vector3(0,0,0), 1);
 	}
@@ -350,6 +351,7 @@ public class MainMenu : MonoBehaviour{
 	 public virtual IEnumerator ShowAdThenAdvance(){
 
 			yield return new WaitForSeconds(1);
+			if(AdsObject!=null)
 			AdsObject.SendMessage("AdmobInterstital");
 			yield return new WaitForSeconds(2);
 			scrn++;

@@ -10,7 +10,7 @@ public class VehicleParent : MonoBehaviour{
 	
 	// Set when the intro hands over, so the computer cars start driving.
 	public static bool shuru_karo;
-	// Crashed computer cars; position_system takes them off the count.
+	// Crashed computer cars; position_system skips their places.
 	public static int ccc;
 	
 	public GUIStyle hud;

@@ -34,10 +34,11 @@ public class position_system : MonoBehaviour{
 					}else{
 					
 					
-							// Past five the count wraps, e.g. 7 reports 2, then drops by the
-							// crashed car count.
-							other.gameObject.transform.parent.gameObject.SendMessage("get_pos", count % 5);
-							count-=VehicleParent.ccc;
+							// Past five the count wraps, e.g. 7 reports 2 and 10 reports 5; after
+							// the last car still racing in a round it skips the crashed cars' places.
+							other.gameObject.transform.parent.gameObject.SendMessage("get_pos", (count - 1) % 5 + 1);
+							if(count % 5 == 5 - VehicleParent.ccc)
+								count+=VehicleParent.ccc;
 					
 					}
 				}

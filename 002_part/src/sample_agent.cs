@@ -57,7 +57,7 @@ public class sample_agent : MonoBehaviour{
 	
 	 public virtual void crashh(){
 		
-		// Guarded so ccc, which the position count subtracts, rises once per car and only one
+		// Guarded so ccc, whose places the position count skips, rises once per car and only one
 		// crash effect spawns.
 		if(crash == false)
 		{
