@@ -40,12 +40,6 @@ public class FPSMouseLook : MonoBehaviour{
 	public Vector2 touch_Pos;	
 	
 	public void  Awake(){
-		int design_Screen_Width = 1280;
-		int design_Screen_Height = 800;
-		// Integer division, so each component is 0 on screens smaller than 1280x800 and 1 at up to
-		// twice that; the result is never used.
-		Vector2 my_screen = new Vector2(Screen.width/design_Screen_Width,Screen.height/design_Screen_Height);
-		
 		touchZoneMouse = new Rect(0,0,Screen.width, Screen.height);
 	}	
 	void Update(){

@@ -333,7 +333,7 @@ public class MainMenu : MonoBehaviour{
 	
 	 public virtual void Quit_PopUp (){
 		GUI.DrawTexture (new Rect(0,0,1280,800), black_bg);
-		GUI.DrawTexture(new Rect(Swidth - 631*1 - 10, Sheight/2f-315.5f,631, 631), quit_);
+		GUI.DrawTexture(new Rect(Swidth - 631 - 10, Sheight/2f-315.5f,631, 631), quit_);
 		GUI.DrawTexture(new Rect(Swidth - 449/2f - 315.5f, Sheight/2f-200,449, 76), quit_title);
 		if (GUI.Button(new Rect(Swidth-159/2f-315.5f-159/2f-30, Sheight/2f+80, 159, 127), "", yes_)) {
 			Camera.main.gameObject.SendMessage("telterel_button",	"Quit_btn");

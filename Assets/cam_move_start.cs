@@ -9,7 +9,7 @@ public GameObject second_cam;
 	void Start ()
 	{
 		// Sets camera height to 5 before the sweep so the tween keeps that height.
-		gameObject.transform.position = gameObject.transform.position = new Vector3(gameObject.transform.position.x, 5, gameObject.transform.position.z);
+		gameObject.transform.position = new Vector3(gameObject.transform.position.x, 5, gameObject.transform.position.z);
 		iTween.MoveTo(gameObject, new Vector3(337, transform.position.y, transform.position.z), 4);
 		// Times match the tweens: 4 s sweep, then 2 s, so the switch at 6 s comes as the second
 		// tween ends.
