@@ -332,7 +332,7 @@ public class MainMenu : MonoBehaviour{
 		}
 	
 	 public virtual void Quit_PopUp (){
-		GUI.DrawTexture (new Rect(0,0,1280,800), black_bg);
+		GUI.DrawTexture (new Rect(0,0,native_width,native_height), black_bg);
 		GUI.DrawTexture(new Rect(Swidth - 631 - 10, Sheight/2f-315.5f,631, 631), quit_);
 		GUI.DrawTexture(new Rect(Swidth - 449/2f - 315.5f, Sheight/2f-200,449, 76), quit_title);
 		if (GUI.Button(new Rect(Swidth-159/2f-315.5f-159/2f-30, Sheight/2f+80, 159, 127), "", yes_)) {
@@ -368,27 +368,27 @@ public class MainMenu : MonoBehaviour{
 			
 			if(naqliLoading)
 			{
-				GUI.DrawTexture (new Rect (0, 0, 1280, 800), kala);
-				GUI.Label(new Rect(0, 620, 1280, 100), "LOADING...", lods);
+				GUI.DrawTexture (new Rect (0, 0, native_width, native_height), kala);
+				GUI.Label(new Rect(0, 620, native_width, 100), "LOADING...", lods);
 			}else
 			if(lbool)
 			{
 				if(vrSplash)
 				{
-					GUI.DrawTexture (new Rect (0, 0, 1280, 800), vrLoading);
+					GUI.DrawTexture (new Rect (0, 0, native_width, native_height), vrLoading);
 				}else
 				{
-				GUI.DrawTexture (new Rect (0, 0, 1280, 800), loding_bg);
+				GUI.DrawTexture (new Rect (0, 0, native_width, native_height), loding_bg);
 				// async is null during the one second delay before LoadLevelAsync, so the first
 				// label also covers that gap.
 				if(async == null)
-					GUI.Label(new Rect(0, 620, 1280, 100), "LOADING CARS...", lods);
+					GUI.Label(new Rect(0, 620, native_width, 100), "LOADING CARS...", lods);
 				else if(async.progress > .6f)
-					GUI.Label(new Rect(0, 620, 1280, 100), "STARTING GAME", lods);
+					GUI.Label(new Rect(0, 620, native_width, 100), "STARTING GAME", lods);
 				else if(async.progress > .3f)
-					GUI.Label(new Rect(0, 620, 1280, 100), "LOADING RACE TRACK...", lods);
+					GUI.Label(new Rect(0, 620, native_width, 100), "LOADING RACE TRACK...", lods);
 				else
-					GUI.Label(new Rect(0, 620, 1280, 100), "LOADING CARS...", lods);
+					GUI.Label(new Rect(0, 620, native_width, 100), "LOADING CARS...", lods);
 				}
 			}
 			else if(scrn==0)
@@ -433,7 +433,7 @@ public class MainMenu : MonoBehaviour{
 			}
 			else if(scrn==1)
 			{
-				GUI.DrawTexture(new Rect(0,0,1280,800),BackgroundTexture);
+				GUI.DrawTexture(new Rect(0,0,native_width,native_height),BackgroundTexture);
 				GUI.DrawTexture(new Rect(113, 680, 1053, 62),sel_mode);
 				
 				// Only Death Race turns the car guns on; the other modes hide them.
@@ -563,7 +563,7 @@ public class MainMenu : MonoBehaviour{
 				}
 			}else if(scrn==1500)
 			{
-				GUI.DrawTexture(new Rect(0, 0, 1280, 800), kala);
+				GUI.DrawTexture(new Rect(0, 0, native_width, native_height), kala);
 				
 				GUI.DrawTexture(new Rect(290, 150, 700, 100),selMode);
 				// VR needs a controller choice first; normal view loads straight away.
@@ -585,7 +585,7 @@ public class MainMenu : MonoBehaviour{
 			}else if(scrn==1700)
 			{
 				
-				GUI.DrawTexture(new Rect(0, 0, 1280, 800), kala);
+				GUI.DrawTexture(new Rect(0, 0, native_width, native_height), kala);
 				
 				GUI.DrawTexture(new Rect(290, 150, 700, 100),selController);
 				if(GUI.Button(new Rect(270, 460, 350, 200), "", tiltController))
