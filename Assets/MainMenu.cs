@@ -25,7 +25,7 @@ public class MainMenu : MonoBehaviour{
 	public GameObject guns4;
 	public GameObject guns5;
 	int scrn;
-	private bool lbool;
+	private bool raceLoading;
 	private bool naqliLoading;
 	public Texture title;
 	public Texture selected;
@@ -248,9 +248,9 @@ public class MainMenu : MonoBehaviour{
 			 }
 			 if (Input.GetMouseButton(0)){
 				 
-    			 Vector3 vzz = transform.eulerAngles;
-    			 vzz.y+=(Input.mousePosition.x - spx)/50;
-    			 transform.eulerAngles = vzz;
+    			 Vector3 angles = transform.eulerAngles;
+    			 angles.y+=(Input.mousePosition.x - spx)/50;
+    			 transform.eulerAngles = angles;
 			 	
 			 }
 		}
@@ -371,7 +371,7 @@ public class MainMenu : MonoBehaviour{
 				GUI.DrawTexture (new Rect (0, 0, native_width, native_height), kala);
 				GUI.Label(new Rect(0, 620, native_width, 100), "LOADING...", lods);
 			}else
-			if(lbool)
+			if(raceLoading)
 			{
 				if(vrSplash)
 				{
@@ -579,7 +579,7 @@ public class MainMenu : MonoBehaviour{
 					AdsObject.SendMessage ("HideAdmobbanner");
 
 					vrSplash = false;
-					lbool = true;
+					raceLoading = true;
 					StartCoroutine(LaunchRaceAfterDelay());
 				}
 			}else if(scrn==1700)
@@ -597,7 +597,7 @@ public class MainMenu : MonoBehaviour{
 					AdsObject.SendMessage ("HideAdmobbanner");
 					
 					vrSplash = true;
-					lbool = true;
+					raceLoading = true;
 					StartCoroutine(LaunchRaceAfterDelay());
 				}
 				if(GUI.Button(new Rect(660, 460, 350, 200), "", gamepadController))
@@ -622,7 +622,7 @@ public class MainMenu : MonoBehaviour{
 						AdsObject.SendMessage ("HideAdmobbanner");
 						
 						vrSplash = true;
-						lbool = true;
+						raceLoading = true;
 						StartCoroutine(LaunchRaceAfterDelay());
 					}else
 					{

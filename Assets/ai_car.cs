@@ -24,7 +24,7 @@ private bool lap_inc = false;
 private float power = 0.5f;
 private bool can_fire = false;
 private bool crash = false;
-private float mango = 0.0f;
+private float sight_time = 0.0f;
 private int mode;
 private GameObject my_car;
 
@@ -108,12 +108,12 @@ else if(mode==3)
 					// Only hits on the front or rear collider pieces count as a target in sight.
 					if( hit.collider.transform.gameObject.name.Contains("frontcol") || hit.collider.transform.gameObject.name.Contains("rearcol"))
 					{
-					// mango builds while the target stays in sight; each 0.1 s starts a new burst,
+					// sight_time builds while the target stays in sight; each 0.1 s starts a new burst,
 					// so bursts can overlap.
-					mango = mango + Time.deltaTime;
-					if(mango >= 0.1f)
+					sight_time = sight_time + Time.deltaTime;
+					if(sight_time >= 0.1f)
 					{
-					mango = 0.0f;
+					sight_time = 0.0f;
 						StartCoroutine(fire1_call());
 					}
 					
@@ -121,7 +121,7 @@ else if(mode==3)
 					
 				}
 				else
-				mango = 0.0f;
+				sight_time = 0.0f;
 			
 			
 			}
