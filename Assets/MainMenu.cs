@@ -134,7 +134,7 @@ public class MainMenu : MonoBehaviour{
 					btc = false;
 					
 				}
-		al = this.GetComponent("Audio Listener") as AudioListener;
+		al = this.GetComponent("AudioListener") as AudioListener;
 	
 		
 		
