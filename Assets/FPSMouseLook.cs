@@ -28,7 +28,7 @@ public class FPSMouseLook : MonoBehaviour{
 	float fingerDownTime=0.0f;
 	
 	public int tapCount;
-	public float tapTimeWindow;	//time since last tap
+	public float tapTimeWindow;	//time left for the next tap to count with the last one
 	public Rect touchZoneMouse;
 		
 	public bool touchPad;

@@ -100,7 +100,7 @@ public class MainMenu : MonoBehaviour{
 	/// counts.
 	/// </summary>
 	bool btc = false; // This variable stores whether the controller is connected or not
-	bool cbc = false; // This variable stores whether the Controller Buttons are being displayed
+	bool cbc = false; // This variable stores whether the no controller notice is being displayed
 	 public virtual void cbcFalse() {
 		cbc=false;
 	}
